@@ -1,0 +1,14 @@
+namespace Obsalin
+{
+    public class OlxUser
+    {
+        public OlxUserData data
+        {
+            
+            
+            get;
+            
+            set;
+        }
+    }
+}
