@@ -162,7 +162,8 @@ namespace Obsalin.Tests
             plugin.FrmPlugin.Session.Cfg.IntervalDetailMin = plugin.FrmPlugin.Session.Cfg.IntervalDetailMax = 1;
             plugin.PluginForm().Show();
             await plugin.Start();
-            await Task.Delay(300);
+            for (int i = 0; i < 250 && plugin.FrmPlugin.Session.Targets.Count == 0; i++)
+                await Task.Delay(20);
 
             plugin.Stop();
             var session = await RunEnd(plugin);

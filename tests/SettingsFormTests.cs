@@ -20,6 +20,8 @@ namespace Obsalin.Tests
 
         private static void Click(Control form, string name) => ((Button)Box(form, name)).PerformClick();
 
+        private static readonly string[] Intervals = { "IntervalListMin", "IntervalListMax", "IntervalNextPageMin", "IntervalNextPageMax", "IntervalDetailMin", "IntervalDetailMax" };
+
         private static AppSession NewSession() => new AppSession("T2H", "truck2hand", new AppSettings());
 
         [Fact]
@@ -32,9 +34,8 @@ namespace Obsalin.Tests
             ((CheckBox)Box(form, "IsSaveOnlyHasPhone")).Checked = true;
             ((ComboBox)Box(form, "PhoneFormat")).SelectedIndex = 1;
             Box(form, "FilterPhoneInitial").Text = "8;9";
-            string[] intervals = { "IntervalListMin", "IntervalListMax", "IntervalNextPageMin", "IntervalNextPageMax", "IntervalDetailMin", "IntervalDetailMax" };
-            for (int i = 0; i < intervals.Length; i++)
-                Box(form, intervals[i]).Text = (i + 2).ToString();
+            for (int i = 0; i < Intervals.Length; i++)
+                Box(form, Intervals[i]).Text = (i + 2).ToString();
             Box(form, "FilterUrls").Text = "a.example.com;b.example.com";
             Click(form, "btnOK");
             form.Close();
@@ -51,7 +52,7 @@ namespace Obsalin.Tests
             form = Open(session);
             Assert.Equal("secret123", Box(form, "Password").Text);
             Assert.Equal("{ph}+66{md}", Box(form, "PhoneFormat").Text);
-            Assert.Equal(new[] { "2", "3", "4", "5", "6", "7" }, intervals.Select(n => Box(form, n).Text));
+            Assert.Equal(new[] { "2", "3", "4", "5", "6", "7" }, Intervals.Select(n => Box(form, n).Text));
             form.Close();
         });
 
@@ -60,7 +61,7 @@ namespace Obsalin.Tests
         {
             var session = NewSession();
             var form = Open(session);
-            foreach (var name in new[] { "IntervalListMin", "IntervalListMax", "IntervalNextPageMin", "IntervalNextPageMax", "IntervalDetailMin", "IntervalDetailMax" })
+            foreach (var name in Intervals)
                 Box(form, name).Text = "";
             Box(form, "FilterUrls").Text = "a.example.com;";
             Click(form, "btnOK");

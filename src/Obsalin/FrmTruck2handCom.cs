@@ -14,6 +14,9 @@ namespace Obsalin
     {
         #region Private members & property
 
+        /// <summary>
+        /// The state of the runs; the settings form edits its Cfg.
+        /// </summary>
         public AppSession Session { get; }
         private readonly Random Rnd = new Random();
 
