@@ -24,7 +24,7 @@ namespace Obsalin.Tests
             return plugin;
         }
 
-        private static Control Box(Control form, string name) => form.Controls.Find(name, true).Single();
+        internal static Control Box(Control form, string name) => form.Controls.Find(name, true).Single();
 
         private static void Login(AppSession session, string password)
         {

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Serenity.Services;
 using Xunit;
+using static Obsalin.Tests.AppPluginTests;
 
 namespace Obsalin.Tests
 {
@@ -15,8 +16,6 @@ namespace Obsalin.Tests
             form.Show();
             return form;
         }
-
-        private static Control Box(Control form, string name) => form.Controls.Find(name, true).Single();
 
         private static void Click(Control form, string name) => ((Button)Box(form, name)).PerformClick();
 
