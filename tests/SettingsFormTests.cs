@@ -72,6 +72,22 @@ namespace Obsalin.Tests
         });
 
         [Fact]
+        public Task Ok_IntervalNotANumberChangesNoSettingAndGivesNoOk() => UiThread.Run(() =>
+        {
+            var session = NewSession();
+            var form = Open(session);
+            Box(form, "Username").Text = "dealer";
+            Box(form, "IntervalListMin").Text = "2";
+            Box(form, "IntervalListMax").Text = "abc";
+            Click(form, "btnOK");
+            var result = form.DialogResult;
+            form.Close();
+
+            Assert.Equal(DialogResult.None, result);
+            Assert.Equal(("", 1), (session.Cfg.Username, session.Cfg.IntervalListMin));
+        });
+
+        [Fact]
         public Task ResetDefault_ShowsNewSettings() => UiThread.Run(() =>
         {
             var session = NewSession();

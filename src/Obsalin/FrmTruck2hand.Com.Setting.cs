@@ -140,6 +140,14 @@ namespace Obsalin
                 if (FilterUrls.Text.Right(1) == ";")
                     FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
 
+                // Change no setting and give no OK while an interval is not a whole number
+                if (!new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }.All(t => int.TryParse(t.Text, out _)))
+                {
+                    DialogResult = DialogResult.None;
+                    ShowWarningTip(Sunny.UI.BaseConfig<CT>.Current.IntervalNotNumber);
+                    return;
+                }
+
                 // ---------------
                 // Login
                 // ---------------

@@ -26,5 +26,6 @@ namespace Obsalin
         public string Insert { get; set; } = "Insert";
         public string Update { get; set; } = "Update";
         public string Ignored { get; set; } = "Ignored";
+        public string IntervalNotNumber { get; set; } = "Intervals must be whole numbers of seconds";
     }
 }

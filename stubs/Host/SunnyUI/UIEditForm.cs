@@ -1,6 +1,6 @@
 /*
  * Stand-in for the SunnyUI edit form: a form with OK and Cancel buttons at the bottom that close it
- * with DialogResult OK or Cancel.
+ * with DialogResult OK or Cancel, and a warning tip shown for a moment over the form.
  */
 using System.Windows.Forms;
 
@@ -22,5 +22,7 @@ namespace Sunny.UI
             AcceptButton = btnOK;
             CancelButton = btnCancel;
         }
+
+        public void ShowWarningTip(string text) => new ToolTip { IsBalloon = true }.Show(text, this, Width / 3, Height / 2, 3000);
     }
 }
