@@ -70,7 +70,7 @@ namespace Obsalin
             this.Name = "FrmTruck2handComSetting";
             this.StartPosition = FormStartPosition.CenterParent;
 
-            this.Load += FrmIndonesiaypComSetting_Load;
+            this.Load += FrmTruck2handComSetting_Load;
             this.btnOK.Click += btnOK_Click;
             this.BtnReset.Click += BtnReset_Click;
             this.PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;

@@ -91,7 +91,7 @@ namespace Obsalin
             if (SdhInit)
                 SetFilterPhoneInitial();
         }
-        private void FrmIndonesiaypComSetting_Load(object sender, EventArgs e)
+        private void FrmTruck2handComSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
             SdhInit = true;
