@@ -261,11 +261,7 @@ namespace Obsalin
 
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && (!string.IsNullOrEmpty(FilterPhoneInitial.Text)))
                 {
-                    string format = PhoneFormat.Text;
-                    string ph = "{ph}";
-                    string md = "{md}";
-
-                    string maskph = format.GetBetween(ph, md);
+                    string maskph = PhoneFormat.Text.GetBetween("{ph}", "{md}");
 
                     // Source Phone inital filter format
                     if (string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
