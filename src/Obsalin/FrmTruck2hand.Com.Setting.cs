@@ -216,7 +216,7 @@ namespace Obsalin
             FilterUrls.Text = cfg.FilterUrls;
         }
         /// <summary>
-        /// Set Lanbel.Texts in Form from Translation data
+        /// Set Label.Texts in Form from Translation data
         /// </summary>
         public void TranslateForm()
         {

@@ -178,7 +178,7 @@ namespace Obsalin
             LblCount.Text = CountText();
         }
         /// <summary>
-        /// Set Lanbel.Texts in Form from Translation data
+        /// Set Label.Texts in Form from Translation data
         /// </summary>
         public void TranslateForm()
         {
